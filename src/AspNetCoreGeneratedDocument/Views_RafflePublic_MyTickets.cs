@@ -7,6 +7,7 @@
  * pulses newly won chips and throws confetti. The element ids written here are the only link
  * between markup and script, so both sides must keep them in step.
  */
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_RafflePublic_MyTickets), @"mvc.1.0.view", @"/Views/RafflePublic/MyTickets.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #nullable restore

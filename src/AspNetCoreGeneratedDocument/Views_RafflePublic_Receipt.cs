@@ -10,6 +10,7 @@
  */
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_RafflePublic_Receipt), @"mvc.1.0.view", @"/Views/RafflePublic/Receipt.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line default

@@ -7,6 +7,7 @@
  */
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_RafflePublic_ReceiptPending), @"mvc.1.0.view", @"/Views/RafflePublic/ReceiptPending.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line default

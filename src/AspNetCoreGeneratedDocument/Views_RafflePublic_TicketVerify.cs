@@ -9,6 +9,7 @@
  */
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_RafflePublic_TicketVerify), @"mvc.1.0.view", @"/Views/RafflePublic/TicketVerify.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using Microsoft.AspNetCore.Mvc;

@@ -10,6 +10,7 @@
  */
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Shared__RaffleDrawScript), @"mvc.1.0.view", @"/Views/Shared/_RaffleDrawScript.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line default
