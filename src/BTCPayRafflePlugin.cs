@@ -21,6 +21,7 @@ namespace BTCPayServer.Plugins.BTCPayRaffle
                 options.UseSqlite(provider.GetRequiredService<IConfiguration>().GetConnectionString("Raffle")));
             services.TryAddSingleton(TimeProvider.System);
             services.AddSingleton<RaffleStringLocalizer>();
+            services.AddScoped<RaffleService>();
             services.AddHostedService<RaffleInvoiceWatcher>();
         }
     }

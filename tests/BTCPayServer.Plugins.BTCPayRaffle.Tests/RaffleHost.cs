@@ -54,6 +54,17 @@ public class RaffleHost : WebApplicationFactory<Program>
         return Query(db => db.Raffles.Single(r => r.Name == name).Id);
     }
 
+    /// <summary>Buys on the public page; returns the invoice id of the checkout link it leads to.</summary>
+    public static async Task<string> Buy(HttpClient client, string raffleId, int quantity, string name = "Alice", string wallet = "")
+    {
+        var response = await Submit(client, $"/raffle/{raffleId}", $"/raffle/{raffleId}/buy",
+            ("quantity", quantity.ToString()), ("buyerName", name), ("buyerEmail", ""), ("wallet", wallet));
+        Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+        return response.Headers.Location!.OriginalString.Split('/').Last();
+    }
+
+    public Task Settle(string invoiceId) => Services.GetRequiredService<InMemoryInvoiceService>().SettleAsync(invoiceId);
+
     protected override void Dispose(bool disposing)
     {
         base.Dispose(disposing);

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using BTCPayServer.Plugins.BTCPayRaffle.Data;
+using BTCPayServer.Plugins.BTCPayRaffle.Data.Entities;
+using Microsoft.EntityFrameworkCore;
+
+namespace BTCPayServer.Plugins.BTCPayRaffle.Services
+{
+    public class RaffleService
+    {
+        private readonly RaffleDbContext _db;
+        private readonly TimeProvider _time;
+
+        public RaffleService(RaffleDbContext db, TimeProvider time)
+        {
+            _db = db;
+            _time = time;
+        }
+
+        /// <summary>Drawings that buyers may see: those whose RevealAt has passed, in draw order.</summary>
+        public List<RaffleDrawing> RevealedDrawings(Raffle raffle)
+        {
+            var now = _time.GetUtcNow();
+            return raffle.Drawings.Where(d => d.RevealAt <= now).OrderBy(d => d.DrawOrder).ToList();
+        }
+
+        /// <summary>Gives a settled purchase its tickets, numbered on from the raffle's last one; once only.</summary>
+        public async Task AllocateTicketsAsync(string invoiceId)
+        {
+            var purchase = await _db.Purchases.FirstOrDefaultAsync(p => p.InvoiceId == invoiceId);
+            if (purchase == null || await _db.Tickets.AnyAsync(t => t.PurchaseId == purchase.Id))
+                return;
+            var lastNumber = await _db.Tickets.Where(t => t.RaffleId == purchase.RaffleId).MaxAsync(t => (int?)t.TicketNumber) ?? 0;
+            for (var i = 1; i <= purchase.Quantity; i++)
+            {
+                _db.Tickets.Add(new RaffleTicket
+                {
+                    Id = Guid.NewGuid().ToString("N"),
+                    RaffleId = purchase.RaffleId,
+                    PurchaseId = purchase.Id,
+                    TicketNumber = lastNumber + i,
+                    BuyerName = purchase.BuyerName,
+                    BuyerEmail = purchase.BuyerEmail
+                });
+            }
+            await _db.SaveChangesAsync();
+        }
+    }
+}
