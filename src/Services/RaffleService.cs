@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Threading.Tasks;
 using BTCPayServer.Plugins.BTCPayRaffle.Data;
 using BTCPayServer.Plugins.BTCPayRaffle.Data.Entities;
@@ -24,6 +25,36 @@ namespace BTCPayServer.Plugins.BTCPayRaffle.Services
         {
             var now = _time.GetUtcNow();
             return raffle.Drawings.Where(d => d.RevealAt <= now).OrderBy(d => d.DrawOrder).ToList();
+        }
+
+        /// <summary>
+        /// Draws one winner among the tickets not drawn yet, with a cryptographically random pick; only while the
+        /// raffle is Closed or Drawing. Returns the drawing and its ticket, or the reason why none was drawn.
+        /// </summary>
+        public async Task<(RaffleDrawing Drawing, RaffleTicket Ticket, string Error)> DrawWinnerAsync(Raffle raffle)
+        {
+            if (raffle.Status != RaffleStatus.Closed && raffle.Status != RaffleStatus.Drawing)
+                return (null, null, "Winners can be drawn once ticket sales are closed, until the raffle is completed.");
+            var eligible = raffle.Tickets.Where(t => raffle.Drawings.All(d => d.TicketId != t.Id)).ToList();
+            if (eligible.Count == 0)
+                return (null, null, "Every ticket has already been drawn.");
+
+            var ticket = eligible[RandomNumberGenerator.GetInt32(eligible.Count)];
+            var now = _time.GetUtcNow();
+            var drawing = new RaffleDrawing
+            {
+                Id = Guid.NewGuid().ToString("N"),
+                RaffleId = raffle.Id,
+                TicketId = ticket.Id,
+                TicketNumber = ticket.TicketNumber,
+                DrawOrder = raffle.Drawings.Count + 1,
+                DrawnAt = now,
+                RevealAt = now.AddSeconds(6)
+            };
+            _db.Drawings.Add(drawing);
+            raffle.Status = RaffleStatus.Drawing;
+            await _db.SaveChangesAsync();
+            return (drawing, ticket, null);
         }
 
         /// <summary>Gives a settled purchase its tickets, numbered on from the raffle's last one; once only.</summary>
