@@ -95,9 +95,39 @@ namespace BTCPayServer.Plugins.BTCPayRaffle.Controllers
                     t => QrCode(Url.Action(nameof(TicketVerify), "RafflePublic", new { ticketId = t.Id }, Request.Scheme))),
                 VerifyUrl = receiptUrl,
                 QrCodeDataUrl = QrCode(receiptUrl),
-                WalletUrl = Url.Action("MyTickets", "RafflePublic", new { raffleId = raffle.Id, walletId = purchase.WalletId }, Request.Scheme),
+                WalletUrl = Url.Action(nameof(MyTickets), "RafflePublic", new { raffleId = raffle.Id, walletId = purchase.WalletId }, Request.Scheme),
                 CanBuyMore = raffle.Status == RaffleStatus.Open,
                 BuyMoreUrl = Url.Action("View", "RafflePublic", new { raffleId = raffle.Id, wallet = purchase.WalletId }, Request.Scheme)
+            });
+        }
+
+        [HttpGet("{raffleId}/wallet/{walletId}")]
+        public async Task<IActionResult> MyTickets(string raffleId, string walletId)
+        {
+            var wallet = await _raffles.GetWalletAsync(raffleId, walletId);
+            if (wallet == null)
+                return NotFound();
+            wallet.StateUrl = Url.Action(nameof(WalletState), new { raffleId, walletId });
+            wallet.BuyMoreUrl = Url.Action("View", new { raffleId, wallet = walletId });
+            return View(wallet);
+        }
+
+        [HttpGet("{raffleId}/wallet/{walletId}/state")]
+        public async Task<IActionResult> WalletState(string raffleId, string walletId)
+        {
+            var wallet = await _raffles.GetWalletAsync(raffleId, walletId);
+            if (wallet == null)
+                return NotFound();
+            var pending = wallet.PendingDraw;
+            return Json(new
+            {
+                status = wallet.Raffle.Status.ToString(),
+                ticketNumbers = wallet.Tickets.Select(t => t.TicketNumber),
+                myWinningNumbers = wallet.MyWinningNumbers,
+                winningNumbers = wallet.WinningNumbers,
+                drawingsCount = wallet.WinningNumbers.Count,
+                lastWinningTicketNumber = wallet.LastWinningTicketNumber,
+                pendingDraw = pending == null ? null : (object)new { drawOrder = pending.DrawOrder, revealAt = pending.RevealAt }
             });
         }
 

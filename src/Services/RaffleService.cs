@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Threading.Tasks;
 using BTCPayServer.Plugins.BTCPayRaffle.Data;
 using BTCPayServer.Plugins.BTCPayRaffle.Data.Entities;
+using BTCPayServer.Plugins.BTCPayRaffle.ViewModels;
 using Microsoft.EntityFrameworkCore;
 
 namespace BTCPayServer.Plugins.BTCPayRaffle.Services
@@ -25,6 +26,37 @@ namespace BTCPayServer.Plugins.BTCPayRaffle.Services
         {
             var now = _time.GetUtcNow();
             return raffle.Drawings.Where(d => d.RevealAt <= now).OrderBy(d => d.DrawOrder).ToList();
+        }
+
+        /// <summary>
+        /// The tickets of one buyer's wallet in a raffle and what buyers may see of the draw; null for an unknown
+        /// raffle or wallet. The URLs are left to the caller.
+        /// </summary>
+        public async Task<BuyerWalletViewModel> GetWalletAsync(string raffleId, string walletId)
+        {
+            var raffle = await _db.Raffles.Include(r => r.Drawings).FirstOrDefaultAsync(r => r.Id == raffleId);
+            var purchaseIds = await _db.Purchases.Where(p => p.RaffleId == raffleId && p.WalletId == walletId)
+                .Select(p => p.Id).ToListAsync();
+            if (raffle == null || purchaseIds.Count == 0)
+                return null;
+
+            var tickets = await _db.Tickets.Where(t => purchaseIds.Contains(t.PurchaseId)).OrderBy(t => t.TicketNumber).ToListAsync();
+            var mine = tickets.Select(t => t.TicketNumber).ToHashSet();
+            var revealed = RevealedDrawings(raffle);
+            var winningNumbers = revealed.Select(d => d.TicketNumber).ToList();
+            // The latest paid purchase holds the highest ticket numbers.
+            var name = tickets.LastOrDefault()?.BuyerName;
+            return new BuyerWalletViewModel
+            {
+                Raffle = raffle,
+                Tickets = tickets,
+                DisplayName = string.IsNullOrWhiteSpace(name) ? "—" : name,
+                PurchaseCount = tickets.Select(t => t.PurchaseId).Distinct().Count(),
+                MyWinningNumbers = winningNumbers.Where(mine.Contains).ToList(),
+                WinningNumbers = winningNumbers,
+                LastWinningTicketNumber = revealed.LastOrDefault()?.TicketNumber,
+                PendingDraw = raffle.Drawings.Except(revealed).OrderBy(d => d.DrawOrder).FirstOrDefault()
+            };
         }
 
         /// <summary>

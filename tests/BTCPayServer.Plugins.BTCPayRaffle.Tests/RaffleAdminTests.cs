@@ -44,7 +44,7 @@ public class RaffleAdminTests : IClassFixture<RaffleHost>
         var client = _host.Browser();
         var raffleId = await _host.CreateRaffle(client, "Closing raffle");
 
-        var response = await RaffleHost.Submit(client, Index, $"{Index}/{raffleId}/close");
+        var response = await RaffleHost.Close(client, raffleId);
 
         Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
         Assert.Equal("Closed", _host.Query(db => db.Raffles.Single(r => r.Id == raffleId).Status.ToString()));

@@ -20,19 +20,11 @@ public class RaffleDrawTests : IClassFixture<RaffleHost>
         var raffleId = await _host.CreateRaffle(_client, name);
         await _host.Settle(await RaffleHost.Buy(_client, raffleId, tickets));
         if (close)
-            await RaffleHost.Submit(_client, Admin, $"{Admin}/{raffleId}/close");
+            await RaffleHost.Close(_client, raffleId);
         return raffleId;
     }
 
-    /// <summary>Posts like the draw page's script: the page's antiforgery token in the RequestVerificationToken header.</summary>
-    private async Task<JsonElement> Draw(string raffleId)
-    {
-        var page = $"{Admin}/{raffleId}/draw";
-        var request = new HttpRequestMessage(HttpMethod.Post, page);
-        request.Headers.Add("RequestVerificationToken", await RaffleHost.Token(_client, page));
-        var response = await _client.SendAsync(request);
-        return JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement;
-    }
+    private Task<JsonElement> Draw(string raffleId) => RaffleHost.Draw(_client, raffleId);
 
     [Fact]
     public async Task DrawPicksASoldTicketAsDrawOneAndStartsTheDrawing()

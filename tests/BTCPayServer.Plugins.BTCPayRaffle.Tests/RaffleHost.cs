@@ -1,4 +1,5 @@
 using System.Net;
+using System.Text.Json;
 using System.Text.RegularExpressions;
 using BTCPayServer.Plugins.BTCPayRaffle.Data;
 using Microsoft.AspNetCore.Hosting;
@@ -61,6 +62,19 @@ public class RaffleHost : WebApplicationFactory<Program>
             ("quantity", quantity.ToString()), ("buyerName", name), ("buyerEmail", ""), ("wallet", wallet));
         Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
         return response.Headers.Location!.OriginalString.Split('/').Last();
+    }
+
+    public static Task<HttpResponseMessage> Close(HttpClient client, string raffleId) =>
+        Submit(client, $"/plugins/{Store}/raffle", $"/plugins/{Store}/raffle/{raffleId}/close");
+
+    /// <summary>Posts like the draw page's script: the page's antiforgery token in the RequestVerificationToken header.</summary>
+    public static async Task<JsonElement> Draw(HttpClient client, string raffleId)
+    {
+        var page = $"/plugins/{Store}/raffle/{raffleId}/draw";
+        var request = new HttpRequestMessage(HttpMethod.Post, page);
+        request.Headers.Add("RequestVerificationToken", await Token(client, page));
+        var response = await client.SendAsync(request);
+        return JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement;
     }
 
     public Task Settle(string invoiceId) => Services.GetRequiredService<InMemoryInvoiceService>().SettleAsync(invoiceId);

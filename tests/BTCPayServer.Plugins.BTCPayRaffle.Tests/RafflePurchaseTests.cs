@@ -32,6 +32,7 @@ public class RafflePurchaseTests : IClassFixture<RaffleHost>
         Assert.Equal(["#1", "#2", "#3"], TicketNumbers(receipt));
         Assert.Contains("<strong>4,500 sats</strong>", receipt);
         Assert.Equal(4, Regex.Matches(receipt, "src=\"data:image/png;base64,").Count);
+        Assert.Contains($"/raffle/{raffleId}/wallet/", receipt);
         Assert.Contains($"/raffle/{raffleId}?wallet=", receipt);
     }
 
@@ -61,10 +62,9 @@ public class RafflePurchaseTests : IClassFixture<RaffleHost>
         var zero = await RaffleHost.Submit(client, page, $"{page}/buy", ("quantity", "0"));
         Assert.Contains("Choose at least one ticket.", await zero.Content.ReadAsStringAsync());
 
-        var admin = $"/plugins/{RaffleHost.Store}/raffle";
-        await RaffleHost.Submit(client, admin, $"{admin}/{raffleId}/close");
+        await RaffleHost.Close(client, raffleId);
         Assert.DoesNotContain("/buy", await client.GetStringAsync(page));
-        var token = await RaffleHost.Token(client, admin);
+        var token = await RaffleHost.Token(client, $"/plugins/{RaffleHost.Store}/raffle");
         var closed = await client.PostAsync($"{page}/buy", new FormUrlEncodedContent(
             [new("quantity", "1"), new("__RequestVerificationToken", token)]));
         Assert.Contains("Ticket sales are closed for this raffle.", await closed.Content.ReadAsStringAsync());
