@@ -45,16 +45,15 @@ namespace BTCPayServer.Plugins.BTCPayRaffle.Controllers
         [HttpPost("{raffleId}/buy")]
         public async Task<IActionResult> Buy(string raffleId, int quantity, string buyerName, string buyerEmail, string wallet)
         {
-            var raffle = await _db.Raffles.Include(r => r.Tickets).FirstOrDefaultAsync(r => r.Id == raffleId);
+            var raffle = await _db.Raffles.FirstOrDefaultAsync(r => r.Id == raffleId);
             if (raffle == null)
                 return NotFound();
             var error = raffle.Status != RaffleStatus.Open ? _t["public.not_open"]
                 : quantity < 1 ? _t["public.quantity_invalid"] : null;
             if (error != null)
             {
-                ViewData["Wallet"] = wallet;
                 ViewData["Error"] = error;
-                return View("View", raffle);
+                return await ViewRaffle(raffleId, wallet);
             }
 
             var purchase = new RafflePurchase

@@ -59,15 +59,22 @@ namespace BTCPayServer.Plugins.BTCPayRaffle.Services
             };
         }
 
+        /// <summary>Winners are drawn only while the raffle is Closed or Drawing.</summary>
+        public static bool IsDrawable(RaffleStatus status) => status == RaffleStatus.Closed || status == RaffleStatus.Drawing;
+
+        /// <summary>The raffle's tickets not drawn yet.</summary>
+        public static List<RaffleTicket> EligibleTickets(Raffle raffle) =>
+            raffle.Tickets.Where(t => raffle.Drawings.All(d => d.TicketId != t.Id)).ToList();
+
         /// <summary>
         /// Draws one winner among the tickets not drawn yet, with a cryptographically random pick; only while the
         /// raffle is Closed or Drawing. Returns the drawing and its ticket, or the reason why none was drawn.
         /// </summary>
         public async Task<(RaffleDrawing Drawing, RaffleTicket Ticket, string Error)> DrawWinnerAsync(Raffle raffle)
         {
-            if (raffle.Status != RaffleStatus.Closed && raffle.Status != RaffleStatus.Drawing)
+            if (!IsDrawable(raffle.Status))
                 return (null, null, "Winners can be drawn once ticket sales are closed, until the raffle is completed.");
-            var eligible = raffle.Tickets.Where(t => raffle.Drawings.All(d => d.TicketId != t.Id)).ToList();
+            var eligible = EligibleTickets(raffle);
             if (eligible.Count == 0)
                 return (null, null, "Every ticket has already been drawn.");
 
