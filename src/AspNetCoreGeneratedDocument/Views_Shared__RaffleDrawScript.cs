@@ -247,11 +247,11 @@ using BTCPayServer.Plugins.BTCPayRaffle.Services;
         `;
         ");
                 // Inserting before firstChild keeps the newest draw on top. new-item is removed on
-                // the next animation frame, so the item is first painted offset and transparent
-                // and then slides into place. The canvas is resized to the window now and on every
+                // the frame after next, so the item is first painted offset and transparent and
+                // then slides into place. The canvas is resized to the window now and on every
                 // resize.
                 WriteLiteral(@"drawList.insertBefore(item, drawList.firstChild);
-        requestAnimationFrame(() => item.classList.remove('new-item'));
+        requestAnimationFrame(() => requestAnimationFrame(() => item.classList.remove('new-item')));
     }
 
     function resize() { canvas.width = innerWidth; canvas.height = innerHeight; }
