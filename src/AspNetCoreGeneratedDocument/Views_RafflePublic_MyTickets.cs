@@ -70,12 +70,12 @@ namespace AspNetCoreGeneratedDocument
         public async override global::System.Threading.Tasks.Task ExecuteAsync()
         {
             // Combines the localized page title with the raffle name, separated by an em dash.
-            ViewData["Title"] = (T["wallet.title"] + " — " + Model.Raffle.Name);
+            ViewData["Title"] = T["wallet.title"] + " — " + Model.Raffle.Name;
             Layout = "_LayoutSimple";
             var raffle = Model.Raffle;
             // A set gives constant-time lookups in the per-ticket loop below, where each chip
             // checks whether its number is one of this buyer's wins.
-            var myWinsSet = Enumerable.ToHashSet(Model.MyWinningNumbers);
+            var myWinsSet = Model.MyWinningNumbers.ToHashSet();
             // Seeds the script's knownDrawingsCount. The live banner only announces a draw result
             // when a polled count exceeds this, so draws already done at render time are not
             // announced again.
@@ -277,7 +277,7 @@ namespace AspNetCoreGeneratedDocument
                     // Emits null or an object with drawOrder and revealAt. The script reads either
                     // camelCase or PascalCase names, so this and the polled JSON can share
                     // startPendingSlot.
-                    Write(Html.Raw(System.Text.Json.JsonSerializer.Serialize(pendingDraw == null ? (object?)null : new { drawOrder = pendingDraw.DrawOrder, revealAt = pendingDraw.RevealAt })));
+                    Write(Html.Raw(System.Text.Json.JsonSerializer.Serialize(pendingDraw == null ? null : new { drawOrder = pendingDraw.DrawOrder, revealAt = pendingDraw.RevealAt })));
                     WriteLiteral(";\n    let knownMyWins = new Set(initialMyWins);\n    let knownDrawingsCount = ");
                     // Starting count for the draw-result check in applyState. After every poll it
                     // becomes the latest drawingsCount, including polls that take the pending-draw

@@ -75,8 +75,7 @@ using BTCPayServer.Plugins.BTCPayRaffle.Services;
 
     // The pack is serialized to JSON and later written through Html.Raw, so the JSON text becomes
     // a JavaScript object literal in the script source rather than an encoded string.
-    var strings = T.ScriptPack("draw");
-    var i18nJson = JsonSerializer.Serialize(strings);
+    var i18nJson = JsonSerializer.Serialize(T.ScriptPack("draw"));
 
 #line default
 #line hidden
